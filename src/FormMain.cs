@@ -1907,13 +1907,12 @@ namespace AnaCps
                             // Clearing either frequency of an active row empties the whole
                             // channel. An empty RxFreq is the marker LoadData uses for an unused
                             // channel, and every cell but the Rx frequency is locked again.
-                            // SetValues fills only the ten existing cells; the extra array entries
-                            // are ignored.
+                            // The array holds one value for each of the ten cells: Mono's
+                            // SetValues adds a cell for every extra entry and then fails on it.
                             if (strBuf == "" || strBuf == null)
                             {
                                 string[] goodRow;
                                 goodRow = new string[] { AppData.dataChannel[row].ChannelID, "", "", "", "", "", "", "", "", "",
-                                          "", "", "", "", "", "", "", ""
                                         };
                                 AppData.dataChannel[row].RxFreq = "";
                                 dGV.Rows[row].SetValues(goodRow);
@@ -2193,7 +2192,6 @@ namespace AnaCps
                         {
                           string[] goodRow;
                           goodRow = new string[] { AppData.dataChannel[i].ChannelID, "", "", "", "", "", "", "", "", "",
-                                              "", "", "", "", "", "", "", ""
                                              };
                           dGV.Rows[i].SetValues(goodRow);
                           dGV.Rows[i].ReadOnly = true;//这里设置的是本行除了频率一栏外所有不可覆盖写入 
