@@ -1802,11 +1802,11 @@ namespace AnaCps
                             // range check below.
                             ySetValue = ySetValue * 100000;
                             // Clamping before Convert.ToUInt32 keeps a huge entry from overflowing
-                            // the conversion. It also means any entry above 520 MHz passes the
-                            // range check and is stored as 520.00000.
-                            if (ySetValue > 52000000)
+                            // the conversion. It stays above 520 MHz, so the range check still
+                            // refuses it.
+                            if (ySetValue > UInt32.MaxValue)
                             {
-                                ySetValue = 52000000;
+                                ySetValue = UInt32.MaxValue;
                             }
                             // Convert.ToUInt32 rounds the double to the nearest integer rather
                             // than truncating it.
@@ -2295,12 +2295,12 @@ namespace AnaCps
                 Col_BandWide.Items.Add("窄");
 
                 Col_BusyLock.Items.Clear();
-                Col_BusyLock.Items.Add("有");
                 Col_BusyLock.Items.Add("无");
+                Col_BusyLock.Items.Add("有");
 
                 Col_ScanAdd.Items.Clear();
-                Col_ScanAdd.Items.Add("有");
                 Col_ScanAdd.Items.Add("无");
+                Col_ScanAdd.Items.Add("有");
 
                 Col_JmpFreq.Items.Clear();
                 Col_JmpFreq.Items.Add("关闭");
@@ -2425,6 +2425,8 @@ namespace AnaCps
         private DataGridViewTextBoxEditingControl dgvTxt = null;
         private void Cells_KeyPress(object sender, KeyPressEventArgs e)
         {
+            // Only digits, '.' and backspace reach a frequency; a second '.' is refused on leaving.
+            e.Handled = !((e.KeyChar >= '0') && (e.KeyChar <= '9') || (e.KeyChar == '.') || (e.KeyChar == 8));
         }
         private void bingDingTheControls(DataSysFunc data)
         {
