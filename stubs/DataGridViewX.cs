@@ -27,6 +27,29 @@ namespace DevComponents.DotNetBar.Controls
         }
 
         /// <summary>
+        /// Gives each column a header cell that repaints when its text changes; Mono's keeps
+        /// showing the old text, so a language change would leave the old headers.
+        /// </summary>
+        protected override void OnColumnAdded(DataGridViewColumnEventArgs e)
+        {
+            e.Column.HeaderCell = new RepaintingHeaderCell();
+            base.OnColumnAdded(e);
+        }
+
+        private class RepaintingHeaderCell : DataGridViewColumnHeaderCell
+        {
+            protected override bool SetValue(int rowIndex, object value)
+            {
+                bool result = base.SetValue(rowIndex, value);
+                if (DataGridView != null)
+                {
+                    DataGridView.InvalidateColumn(ColumnIndex);
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
         /// Up and Down pick from the list of a combo cell being edited; Mono would also move the
         /// grid to another row.
         /// </summary>
@@ -108,6 +131,14 @@ namespace DevComponents.DotNetBar.Controls
                 TextRenderer.DrawText(graphics, Convert.ToString(formattedValue), cellStyle.Font, cellBounds, color,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
             }
+        }
+
+        /// <summary>
+        /// Hides the ComboBox when the edit ends, as the grid does with its own editing controls.
+        /// </summary>
+        public override void DetachEditingControl()
+        {
+            DataGridView.EditingControl.Visible = false;
         }
 
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
