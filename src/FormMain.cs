@@ -1916,13 +1916,10 @@ namespace AnaCps
                                         };
                                 AppData.dataChannel[row].RxFreq = "";
                                 dGV.Rows[row].SetValues(goodRow);
-                                for (int i = 0; i < 10; i++)
-                                {
-                                    if (i != 1)
-                                    {
-                                        dGV.Rows[row].Cells[i].ReadOnly = true;
-                                    }
-                                }
+                                // Locked through the row, as LoadData does, so that the row's
+                                // activation unlocks them again.
+                                dGV.Rows[row].ReadOnly = true;
+                                dGV.Rows[row].Cells[1].ReadOnly = false;
                             }
                         }
                         break;

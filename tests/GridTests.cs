@@ -75,6 +75,9 @@ namespace AnaCps.Tests
             Assert.AreEqual("", channels[3].RxFreq);
             Assert.AreEqual(new object[] { "", "", "", "", "", "", "", "", "" }, Cells(3));
             Assert.IsTrue(grid[4, 3].ReadOnly);
+            Type(3, 1, "440");
+            Assert.AreEqual("440.00000", channels[3].TxFreq);
+            Assert.IsFalse(grid[4, 3].ReadOnly);
         }
 
         [Test]
