@@ -1,4 +1,3 @@
 using System.Reflection;
 
-[assembly: AssemblyTitle("Radio Programming Software")]
 [assembly: AssemblyVersion("1.0.0.0")]

@@ -1802,8 +1802,8 @@ namespace AnaCps
                             // range check below.
                             ySetValue = ySetValue * 100000;
                             // Clamping before Convert.ToUInt32 keeps a huge entry from overflowing
-                            // the conversion. It stays above 520 MHz, so the range check still
-                            // refuses it.
+                            // the conversion; the clamped value is still above 520 MHz, so the
+                            // range check refuses it.
                             if (ySetValue > UInt32.MaxValue)
                             {
                                 ySetValue = UInt32.MaxValue;

@@ -75,11 +75,6 @@ namespace DevComponents.DotNetBar.Controls
             : base(new DataGridViewComboBoxExCell())
         {
             DropDownStyle = ComboBoxStyle.DropDown;
-            DropDownHeight = 106;
-            DropDownWidth = 121;
-            ItemHeight = 15;
-            IntegralHeight = true;
-            FlatStyle = FlatStyle.Standard;
         }
 
         public ArrayList Items

@@ -35,7 +35,9 @@ namespace AnaCps.Tests
                 Assert.AreEqual("SQL", Ui.Get<Label>(form, "label_SQL").Text);
                 Assert.AreEqual("File", Ui.Get<ToolStripMenuItem>(form, "m_File").Text);
                 Assert.AreEqual("Rx Freq.", Ui.Get<DataGridViewColumn>(form, "Col_RxFreq").HeaderText);
-                Assert.IsTrue(Ui.Get<CheckBox>(form, "ckBox_Write").Checked);
+                CheckBox hopping = Ui.Get<CheckBox>(form, "ckBox_Write");
+                Assert.AreEqual("Write Hopping Code", hopping.Text);
+                Assert.IsTrue(hopping.Checked);
             }
         }
     }
