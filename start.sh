@@ -7,7 +7,8 @@ link=${LINK:-/dev/ttyUSB0}
 [ -f bin/BF_1901_FH.exe ] || xbuild AnaCPS.csproj >/dev/null || exit 1
 stubs/radio/start-radio.sh "$link" & radio=$!
 trap 'kill $radio' EXIT
-while [ ! -e "$link" ]; do sleep 0.1; done
+while [ ! -e "$link" ] && kill -0 $radio 2>/dev/null; do sleep 0.1; done
+[ -e "$link" ] || exit 1
 ini=bin/Setting.ini
 if grep -q '^Port=' "$ini" 2>/dev/null; then
     sed -i "s|^Port=.*|Port=$link|" "$ini"
