@@ -55,7 +55,7 @@ namespace AnaCps
                 myKey = Registry.CurrentUser.OpenSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers", true);
                 if (myKey == null)
                 {
-                    myKey = Registry.LocalMachine.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
+                    myKey = Registry.CurrentUser.CreateSubKey(@"SoftWare\Microsoft\Windows NT\CurrentVersion\AppCompatFlags\Layers");
                 }
                 if (myKey.GetValue(strPath) == null)
                 {
@@ -1362,10 +1362,10 @@ namespace AnaCps
                 if (openDlg.ShowDialog() == DialogResult.OK)
                 {
                     String filePath = openDlg.FileName;
-                    this.filePath = filePath;           //记录下文件路径
                     FileTools fileTool = new FileTools();
                     if (fileTool.read(filePath, AppData))      //将文件中的信息读到名为AppData的应用数据实例中
                     {
+                        this.filePath = filePath;           //记录下文件路径
                         LoadData(AppData.dataChannel);
                     }
                     else
@@ -2414,6 +2414,7 @@ namespace AnaCps
                     // Selecting all the text makes the first keystroke replace the whole
                     // frequency.
                     dgvTxt.SelectAll();
+                    dgvTxt.KeyPress -= new KeyPressEventHandler(Cells_KeyPress);
                     dgvTxt.KeyPress += new KeyPressEventHandler(Cells_KeyPress);
                     break;
 

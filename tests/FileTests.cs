@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AnaCps.Data;
 using NUnit.Framework;
@@ -9,6 +12,8 @@ namespace AnaCps.Tests
     [TestFixture]
     public class FileTests
     {
+        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
+
         [Test]
         public void SavedChannelsAndOptionsOpenAgain()
         {
@@ -43,18 +48,40 @@ namespace AnaCps.Tests
         }
 
         [Test]
-        public void AFileThatIsNotAChannelFileLeavesTheDataAlone()
+        public void AFileThatIsNotAChannelFileLeavesTheDataAndTheSavePathAlone()
         {
-            String file = Path.GetTempFileName();
-            File.WriteAllText(file, "not a channel file");
-            DataSetApp app = new DataSetApp();
-            DataChnInfo[] channels = app.dataChannel;
-            DataSysFunc options = app.dataSysFunc;
-            Assert.IsFalse(new FileTools().read(file, app));
-            Assert.IsFalse(new FileTools().read(file + ".missing", app));
-            Assert.AreSame(channels, app.dataChannel);
-            Assert.AreSame(options, app.dataSysFunc);
-            File.Delete(file);
+            String saved = Path.GetTempFileName();
+            String other = Path.GetTempFileName();
+            File.WriteAllText(other, "not a channel file");
+            using (FormMain form = Ui.Start("Port=", "Lang=Chinese", "tPath=", "Hopping=OFF"))
+            {
+                Ui.Edit(form, 0, 1, "433.0125");
+                Ui.Set(form, "filePath", saved);
+                // File > Open, with the other file typed into the dialog.
+                List<String> seen = Ui.Dialogs(() => Ui.Call(form, "mFile_Open_Click"), dialog =>
+                {
+                    FieldInfo owner = dialog.GetType().GetField("owner", Any);
+                    if (owner == null)
+                    {
+                        dialog.Close();
+                        return;
+                    }
+                    object open = owner.GetValue(dialog);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(open)).Text = other;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(open)).PerformClick();
+                });
+                Assert.AreEqual("读取文件失败！", seen.Last());
+                Assert.AreEqual("433.01250", Ui.Get<DataGridView>(form, "dGV")[1, 0].Value);
+
+                // File > Save still writes to the file saved before.
+                Ui.Call(form, "mFile_Save_Click");
+                Assert.AreEqual("not a channel file", File.ReadAllText(other));
+                DataSetApp app = new DataSetApp();
+                Assert.IsTrue(new FileTools().read(saved, app));
+                Assert.AreEqual("433.01250", app.dataChannel[0].RxFreq);
+            }
+            File.Delete(saved);
+            File.Delete(other);
         }
 
         static object[] Row(DataGridView grid, int row)
