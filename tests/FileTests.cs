@@ -12,8 +12,6 @@ namespace AnaCps.Tests
     [TestFixture]
     public class FileTests
     {
-        const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Instance;
-
         [Test]
         public void SavedChannelsAndOptionsOpenAgain()
         {
@@ -60,15 +58,15 @@ namespace AnaCps.Tests
                 // File > Open, with the other file typed into the dialog.
                 List<String> seen = Ui.Dialogs(() => Ui.Call(form, "mFile_Open_Click"), dialog =>
                 {
-                    FieldInfo owner = dialog.GetType().GetField("owner", Any);
+                    FieldInfo owner = dialog.GetType().GetField("owner", Ui.Any);
                     if (owner == null)
                     {
                         dialog.Close();
                         return;
                     }
                     object open = owner.GetValue(dialog);
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Any).GetValue(open)).Text = other;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", Any).GetValue(open)).PerformClick();
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Ui.Any).GetValue(open)).Text = other;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", Ui.Any).GetValue(open)).PerformClick();
                 });
                 Assert.AreEqual("读取文件失败！", seen.Last());
                 Assert.AreEqual("433.01250", Ui.Get<DataGridView>(form, "dGV")[1, 0].Value);

@@ -13,7 +13,7 @@ namespace AnaCps.Tests
     static class Ui
     {
         public static readonly String SettingFile = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
         /// <summary>
         /// Shows a new FormMain with the given Setting.ini lines; none means no Setting.ini.
