@@ -1524,17 +1524,17 @@ namespace AnaCps
             string[] ports = System.IO.Ports.SerialPort.GetPortNames();
             if (portName != null && ports.Length > 0)
             {
-                Frm_Progress frmWrite = new Frm_Progress(AppData);
+                Frm_Progress frmRead = new Frm_Progress(AppData);
                 if (lang == "Chinese" || lang == "Chinese TW")
                 {
-                    frmWrite.Text = "读频";
+                    frmRead.Text = "读频";
                 }
                 else
                 {
-                    frmWrite.Text = "Read";
+                    frmRead.Text = "Read";
                 }
-                frmWrite.portName = portName;
-                if (frmWrite.ShowDialog() == DialogResult.OK)
+                frmRead.portName = portName;
+                if (frmRead.ShowDialog() == DialogResult.OK)
                 {
                     if (lang == "Chinese")
                     {
@@ -1549,12 +1549,12 @@ namespace AnaCps
                         MessageBox.Show("Success！","Tip",MessageBoxButtons.OK);
                     }
                     // AppData now refers to the object held by the progress form.
-                    this.AppData = frmWrite.appData;
+                    this.AppData = frmRead.appData;
                     // FlgSet becomes true only when the read hopping code is one of the ten values
-                    // DataToHexString knows. It must be set before LoadData, whose binding step
+                    // JmpCodeToGroupName knows. It must be set before LoadData, whose binding step
                     // copies it into ckBox_Write. A change of that box raises CheckedChanged,
                     // which writes Hopping to Setting.ini.
-                    strBuf = DataToHexString(AppData.dataSysFunc.Jmpcode);
+                    strBuf = JmpCodeToGroupName(AppData.dataSysFunc.Jmpcode);
                     if (strBuf == "")
                     {
                         FlgSet = false;
@@ -1843,21 +1843,21 @@ namespace AnaCps
                                 // 400.0070 MHz is 40000700, with remainders 75 and 200, so it
                                 // becomes 64001 × 625 = 40000625, shown as 400.00625. When the
                                 // remainders are equal, the 500 step is used.
-                                UInt16 multiple_625 = (UInt16)(xValue % 625);
-                                UInt16 multiple_500 = (UInt16)(xValue % 500);
-                                if (multiple_625 != 0 && multiple_500 != 0)
+                                UInt16 remainder_625 = (UInt16)(xValue % 625);
+                                UInt16 remainder_500 = (UInt16)(xValue % 500);
+                                if (remainder_625 != 0 && remainder_500 != 0)
                                 {
-                                    ushort setFlag = 0;
-                                    if (multiple_625 < multiple_500)  //当%625的余数更接近则按625处理
+                                    ushort step = 0;
+                                    if (remainder_625 < remainder_500)  //当%625的余数更接近则按625处理
                                     {
-                                        setFlag = 625;
+                                        step = 625;
                                     }
                                     else                            //当%500的余数更接近则按500处理
                                     {
-                                        setFlag = 500;
+                                        step = 500;
                                     }
-                                    xValue = (UInt32)(xValue / setFlag);
-                                    ySetValue = xValue * setFlag;
+                                    xValue = (UInt32)(xValue / step);
+                                    ySetValue = xValue * step;
                                 }
                                 #endregion
                                 ySetValue = ySetValue / 100000;
@@ -1911,11 +1911,11 @@ namespace AnaCps
                             // SetValues adds a cell for every extra entry and then fails on it.
                             if (strBuf == "" || strBuf == null)
                             {
-                                string[] goodRow;
-                                goodRow = new string[] { AppData.dataChannel[row].ChannelID, "", "", "", "", "", "", "", "", "",
+                                string[] blankRow;
+                                blankRow = new string[] { AppData.dataChannel[row].ChannelID, "", "", "", "", "", "", "", "", "",
                                         };
                                 AppData.dataChannel[row].RxFreq = "";
-                                dGV.Rows[row].SetValues(goodRow);
+                                dGV.Rows[row].SetValues(blankRow);
                                 // Locked through the row, as LoadData does, so that the row's
                                 // activation unlocks them again.
                                 dGV.Rows[row].ReadOnly = true;
@@ -2125,7 +2125,7 @@ namespace AnaCps
             dGV.EndEdit();
         }
         #region"功能转换"
-        private string DataToHexString(Int32 buf)
+        private string JmpCodeToGroupName(Int32 buf)
         { 
             string str = "";
             // Maps the ten known hopping codes to group names, with 799 as the default group. Any
@@ -2187,10 +2187,10 @@ namespace AnaCps
                       // Rx frequency cell stays editable.
                       if (AppData.dataChannel[i].RxFreq == "")
                         {
-                          string[] goodRow;
-                          goodRow = new string[] { AppData.dataChannel[i].ChannelID, "", "", "", "", "", "", "", "", "",
+                          string[] blankRow;
+                          blankRow = new string[] { AppData.dataChannel[i].ChannelID, "", "", "", "", "", "", "", "", "",
                                              };
-                          dGV.Rows[i].SetValues(goodRow);
+                          dGV.Rows[i].SetValues(blankRow);
                           dGV.Rows[i].ReadOnly = true;//这里设置的是本行除了频率一栏外所有不可覆盖写入 
                           dGV.Rows[i].Cells[1].ReadOnly = false;
                       }
@@ -2214,7 +2214,7 @@ namespace AnaCps
                        
                        
                  }
-            bingDingTheControls(AppData.dataSysFunc);
+            bindingTheControls(AppData.dataSysFunc);
         }
         #endregion
         
@@ -2426,7 +2426,7 @@ namespace AnaCps
             // Only digits, '.' and backspace reach a frequency; a second '.' is refused on leaving.
             e.Handled = !((e.KeyChar >= '0') && (e.KeyChar <= '9') || (e.KeyChar == '.') || (e.KeyChar == 8));
         }
-        private void bingDingTheControls(DataSysFunc data)
+        private void bindingTheControls(DataSysFunc data)
         {
 
             // The upper bounds are the last index of each combo list: Voxgain 0..8, Sql 0..9,
