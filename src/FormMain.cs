@@ -70,8 +70,7 @@ namespace AnaCps
             } 
             InitializeComponent();
             // Must come after InitializeComponent, which sets the toolbar images to 20×20.
-            Size size = new Size(32, 32);                 //将工具栏图片的尺寸调大
-            toolStrip.ImageScalingSize = size;
+            toolStrip.ImageScalingSize = new Size(32, 32);                 //将工具栏图片的尺寸调大
             getSettingFile();
         }
 
@@ -1190,17 +1189,16 @@ namespace AnaCps
         private void getSettingFile()
         {
             String strValue = "";
-            String strPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
             StringBuilder strBul = new StringBuilder(255);
             // The 255-character buffer cuts any longer value down to 254 characters.
-            GetPrivateProfileString("Config", "Port", "Error", strBul,255,strPath);
+            GetPrivateProfileString("Config", "Port", "Error", strBul,255,path);
             strValue = strBul.ToString();
             // "Error" is the default returned when the key is missing. The key is then written
             // with its default so the file is complete on the next start. A stored value of
             // literally "Error" is treated as missing.
             if (strValue == "Error")        //如果没有Port项值
             {
-                WritePrivateProfileString("Config", "Port", "", strPath);
+                WritePrivateProfileString("Config", "Port", "", path);
                 
                 portName = "";
             }
@@ -1208,34 +1206,34 @@ namespace AnaCps
             {
                 portName = strValue;
             }
-            GetPrivateProfileString("Config", "Lang", "Error", strBul, 255, strPath);
+            GetPrivateProfileString("Config", "Lang", "Error", strBul, 255, path);
             strValue = strBul.ToString();
             if(strValue == "Error")
             {
-                WritePrivateProfileString("Config", "Lang", "Chinese", strPath);
+                WritePrivateProfileString("Config", "Lang", "Chinese", path);
                 lang = "Chinese";
             }
             else
             {
                 lang = strValue;
             }
-            GetPrivateProfileString("Config", "tPath", "Error", strBul, 255, strPath);
+            GetPrivateProfileString("Config", "tPath", "Error", strBul, 255, path);
             strValue = strBul.ToString();
             if(strValue == "Error")
             {
-                WritePrivateProfileString("Config","tPath","",strPath);
+                WritePrivateProfileString("Config","tPath","",path);
                 TunePath = "";
             }
             else
             {
                 TunePath = strValue;
             }
-            GetPrivateProfileString("Config", "Hopping", "Error", strBul, 255, strPath);
+            GetPrivateProfileString("Config", "Hopping", "Error", strBul, 255, path);
             strValue = strBul.ToString();
             if (strValue == "Error")
             {
                 FlgSet = false;
-                WritePrivateProfileString("Config", "Hopping", "OFF", strPath);
+                WritePrivateProfileString("Config", "Hopping", "OFF", path);
             }
             else
             {
@@ -1333,7 +1331,7 @@ namespace AnaCps
         /// <param name="e"></param>
         private void mFile_New_Click(object sender, EventArgs e)
         {
-            DialogResult dr = PromptForSaveFile(); ;
+            DialogResult dr = PromptForSaveFile();
             if (dr == DialogResult.Yes)
             {
                 // A new data object replaces the old one. LoadData rebinds the system controls to
@@ -1589,13 +1587,12 @@ namespace AnaCps
         /// <param name="e"></param>
         private void mSet_Port_Click(object sender, EventArgs e)
         {
-            String strPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
             FormCom FormCom = new FormCom(portName);
             if (FormCom.ShowDialog()==DialogResult.OK)
             {
                 portName = FormCom.portName;
                 label_Port.Text = portName;
-                WritePrivateProfileString("Config", "Port", portName, strPath);
+                WritePrivateProfileString("Config", "Port", portName, path);
             }
         }
         /// <summary>
@@ -1606,7 +1603,6 @@ namespace AnaCps
         private void mSet_Language_Click(object sender, EventArgs e)
         {
             String lang_sel = lang;
-            String strPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
             FormLanguage FormLan = new FormLanguage();
             if (FormLan.ShowDialog() == DialogResult.OK)
             {
@@ -1614,7 +1610,7 @@ namespace AnaCps
                 // the file and the UI change only when the choice differs.
                 if (lang != lang_sel)
                 {
-                    WritePrivateProfileString("Config", "Lang", lang, strPath);
+                    WritePrivateProfileString("Config", "Lang", lang, path);
                     changeFormLanguage(lang);
                 }
             }
@@ -1856,7 +1852,7 @@ namespace AnaCps
                                     {
                                         step = 500;
                                     }
-                                    xValue = (UInt32)(xValue / step);
+                                    xValue = xValue / step;
                                     ySetValue = xValue * step;
                                 }
                                 #endregion
@@ -2105,7 +2101,6 @@ namespace AnaCps
                 SendKeys.Send("{TAB}");
                 if (dGV.CurrentCell != null)
                 {
-                    int row = dGV.CurrentCell.RowIndex;
                     int column = dGV.CurrentCell.ColumnIndex;
                     if (column == 9)
                     {
@@ -2580,7 +2575,6 @@ namespace AnaCps
 
         private void btn_Input_Click(object sender, EventArgs e)
         {
-            string strPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
             try
             {
                 OpenFileDialog openDlg = new OpenFileDialog();
@@ -2600,30 +2594,28 @@ namespace AnaCps
                 tB_Path.Text = "";
             }
             // Runs even when the dialog is cancelled, rewriting the unchanged path.
-            WritePrivateProfileString("Config", "tPath", TunePath, strPath);
+            WritePrivateProfileString("Config", "tPath", TunePath, path);
         }
 
         private void btn_Clr_Click(object sender, EventArgs e)
         {
-            string strPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
             TunePath = "";
             tB_Path.Text = "";
-            WritePrivateProfileString("Config", "tPath", TunePath, strPath);
+            WritePrivateProfileString("Config", "tPath", TunePath, path);
         }
 
         private void ckBox_Write_CheckedChanged(object sender, EventArgs e)
         {
-            string strPath = AppDomain.CurrentDomain.BaseDirectory + "Setting.ini";
             if (ckBox_Write.Checked)
             {
                 FlgSet = true;
                 
-                WritePrivateProfileString("Config", "Hopping", "ON", strPath);
+                WritePrivateProfileString("Config", "Hopping", "ON", path);
             }
             else
             {
                 FlgSet = false;
-                WritePrivateProfileString("Config", "Hopping", "OFF", strPath);
+                WritePrivateProfileString("Config", "Hopping", "OFF", path);
             }
         }
 
